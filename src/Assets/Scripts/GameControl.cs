@@ -44,6 +44,7 @@ public class GameControl : MonoBehaviour {
 
 	public void setDefaultControls(GameObject obj){
 		vehiclecontrols1 = obj.GetComponent<HelicopterController> ();
+		vehiclecontrols = obj.GetComponent<VehicleStandardInput> ();
 
 
 		if (obj.transform.FindChild ("backlights") != null) {
