@@ -28,6 +28,7 @@ public class ShowAdmob : MonoBehaviour
 
     void Start()
     {
+        currentScene = scenename;
         Advertisement.Initialize(AdIdsForUnityAndroid);
 
     }
