@@ -4,6 +4,7 @@ public class CameraController : MonoBehaviour {
 
 	public float rotateSpeed = 30f;
 	GameObject rotateAround;
+	SmoothFollow1 follow;
 	float angle;
 
 	void Start () {
@@ -17,13 +18,13 @@ public class CameraController : MonoBehaviour {
 
 	// the camera circles round obj from now on
 	public void RotateCam(GameObject obj){
-		GetComponent<SmoothFollow1> ().enabled = false;
+		follow = GetComponent<SmoothFollow1> ();
+		follow.enabled = false;
 		rotateAround = obj;
 	}
 
 	void Update () {
 		if (rotateAround != null) {
-			SmoothFollow1 follow = GetComponent<SmoothFollow1> ();
 			angle += rotateSpeed * Time.deltaTime;
 			transform.position = rotateAround.transform.position + Quaternion.Euler (0, angle, 0) * Vector3.forward * follow.distance + Vector3.up * follow.height;
 			transform.LookAt (rotateAround.transform);
