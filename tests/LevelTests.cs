@@ -25,6 +25,7 @@ public class LevelTests {
 		van.SetActive (false);
 		vehicles.NextVehicle ();
 		Assert.True (van.activeSelf);
+		Assert.False (Scenes.bus.activeSelf);
 		Assert.Equal ("Player", van.tag);
 		Assert.Same (van.transform, Scenes.mainCamera.GetComponent<SmoothFollow1> ().target);
 		vehicles.NextVehicle ();

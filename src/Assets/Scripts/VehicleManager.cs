@@ -32,7 +32,7 @@ public class VehicleManager: MonoBehaviour {
 
 	// Next vehicle
 	public void NextVehicle(){
-		
+		selectedVehicle.SetActive (false);
 		if (vehiclenum < transform.childCount-1) {
 			vehiclenum++;
 		} else {
