@@ -240,5 +240,8 @@ public class PlayTests {
 		Assert.Equal ("G", typing.text.text);
 		Game.Frames (20);
 		Assert.Equal ("Go!", typing.text.text);
+		typing.StartTyping ("Up");
+		Game.Frames (20);
+		Assert.Equal ("Up", typing.text.text);
 	}
 }

@@ -18,6 +18,9 @@ public class TextTyping : MonoBehaviour {
 	void Update () {
 	}
 	public void StartTyping(string s){
+		StopAllCoroutines ();
+		count = 0;
+		text.text = "";
 		line = s.ToCharArray ();
 		StartCoroutine (startType (line));
 	}
