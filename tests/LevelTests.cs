@@ -135,6 +135,8 @@ public class LevelTests {
 		Assert.True (Program.RunUntil (() => checkparking.parksucces, 2));
 		Assert.False (Scenes.controls.activeSelf);
 		Assert.False (Scenes.school.activeSelf);
+		Game.Frames (75);
+		Assert.False (LevelManager.lastparking.transform.FindChild ("passenger").GetChild (2).GetComponent<characterMovement> ().enabled);
 		Assert.True (Program.RunUntil (() => checkparking.passengerloadcount == 3 && Scenes.controls.activeSelf, 20));
 		Assert.Equal (1500, PlayerPrefs.GetInt ("cash"));
 		Assert.Equal ("1500", Scenes.cashText.text);

@@ -79,6 +79,7 @@ namespace UnityChan
                 {
                     campos.SetDefaultCam(gameObject);
                     parksucces = true;
+                    StartCoroutine(characterDelay());
 
                     done1 = true;
                 }
@@ -93,7 +94,6 @@ namespace UnityChan
 
             if (parksucces == true)
             {
-                StartCoroutine(characterDelay());
                 parkingobj.transform.GetChild(0).gameObject.SetActive(false);
                 parkingobj.transform.GetChild(1).gameObject.SetActive(false);
 				controls.SetActive (false); done = false;
@@ -120,8 +120,8 @@ namespace UnityChan
 
             if (count < 2)
             {
-                StartCoroutine(characterDelay());
                 count++;
+                StartCoroutine(characterDelay());
             }
             else
             {
