@@ -29,7 +29,11 @@ public class ShowAdmob : MonoBehaviour
     void Start()
     {
         currentScene = scenename;
-        Advertisement.Initialize(AdIdsForUnityAndroid);
+        string AdIdsForUnity = AdIdsForUnityAndroid;
+#if UNITY_IPHONE
+        AdIdsForUnity = AdIdsForUnityIOS;
+#endif
+        Advertisement.Initialize(AdIdsForUnity);
 
     }
 
@@ -157,6 +161,9 @@ public class ShowAdmob : MonoBehaviour
     static public void ShowAdmobBanner()
     {
         string AdidsForBanner = AdidsForBannerAndroid;
+#if UNITY_IPHONE
+        AdidsForBanner = AdidsForBannerIOS;
+#endif
 
         // Create a smart banner at the top left of the screen.
         bannerView = new BannerView(AdidsForBanner, AdSize.SmartBanner, AdPosition.TopLeft);
@@ -169,6 +176,9 @@ public class ShowAdmob : MonoBehaviour
     public static void RequestInterstitial()
     {
         string AdidsForInterstitial = AdidsForInterstitialAndroid;
+#if UNITY_IPHONE
+        AdidsForInterstitial = AdidsForInterstitialIOS;
+#endif
 
         // Initialize an InterstitialAd.
         interstitial = new InterstitialAd(AdidsForInterstitial);
@@ -193,6 +203,9 @@ public class ShowAdmob : MonoBehaviour
         {
             interstitial.Show();
             string AdidsForInterstitial = AdidsForInterstitialAndroid;
+#if UNITY_IPHONE
+            AdidsForInterstitial = AdidsForInterstitialIOS;
+#endif
 
             interstitial = new InterstitialAd(AdidsForInterstitial);
             AdRequest request = new AdRequest.Builder().Build();
