@@ -8,7 +8,7 @@ using UnityEngine.Advertisements;
 public class GameControl : MonoBehaviour {
 
 	VehicleStandardInput vehiclecontrols;
-	HelicopterController vehiclecontrols1;
+	HelicopterController helicopter;
 
 	public GameObject gearDrive;
 	public GameObject gearReverse;
@@ -43,7 +43,7 @@ public class GameControl : MonoBehaviour {
 	}
 
 	public void setDefaultControls(GameObject obj){
-		vehiclecontrols1 = obj.GetComponent<HelicopterController> ();
+		helicopter = obj.GetComponent<HelicopterController> ();
 		vehiclecontrols = obj.GetComponent<VehicleStandardInput> ();
 
 
@@ -61,12 +61,12 @@ public class GameControl : MonoBehaviour {
 	void Update () {
 
 		if (heliControls.value >0) {
-			vehiclecontrols1.LiftUp = true;
-			vehiclecontrols1.LiftDown = false;
+			helicopter.LiftUp = true;
+			helicopter.LiftDown = false;
 		} 
 		if(heliControls.value < 0){
-			vehiclecontrols1.LiftDown = true;
-			vehiclecontrols1.LiftUp = false;
+			helicopter.LiftDown = true;
+			helicopter.LiftUp = false;
 		}
 		ShowAdmob.HideBanner ();
 	}
@@ -103,19 +103,19 @@ public class GameControl : MonoBehaviour {
 	// lift up button is pressed
 	public void LiftUp(bool temp){
 		if (heliControls.value >0) {
-			vehiclecontrols1.LiftUp = true;
-			vehiclecontrols1.LiftDown = false;
+			helicopter.LiftUp = true;
+			helicopter.LiftDown = false;
 		} 
 		if(heliControls.value < 0){
-			vehiclecontrols1.LiftDown = true;
-			vehiclecontrols1.LiftUp = false;
+			helicopter.LiftDown = true;
+			helicopter.LiftUp = false;
 		}
 	}
 
 	public void LiftUnPressed(){
 		heliControls.value = 0;
-		vehiclecontrols1.LiftDown = false;
-		vehiclecontrols1.LiftUp = false;
+		helicopter.LiftDown = false;
+		helicopter.LiftUp = false;
 	}
 
 	// race button is pressed
@@ -324,15 +324,15 @@ public class GameControl : MonoBehaviour {
 		parkingSignalActiveBtn.SetActive (false);
 
 	}
-	IEnumerator Signalactivated(GameObject temp, GameObject signalbtn){
-		temp.SetActive (true);
+	IEnumerator Signalactivated(GameObject signal, GameObject signalbtn){
+		signal.SetActive (true);
 		signalbtn.SetActive (true);
 		sound.signalBlinkSounds ();
 		yield return new WaitForSeconds (0.3f);
-		temp.SetActive (false);
+		signal.SetActive (false);
 		signalbtn.SetActive (false);
 		yield return new WaitForSeconds (0.5f);
-		StartCoroutine (Signalactivated (temp, signalbtn));
+		StartCoroutine (Signalactivated (signal, signalbtn));
 	
 	}
 	IEnumerator SoundEnabledDelay(){

@@ -4,7 +4,7 @@ using UnityChan;
 
 public class characterMovement : MonoBehaviour {
 
-	GameObject temp;
+	GameObject door;
 	bool done;
 	public GameObject dollar;
 	public Text cashtext;
@@ -18,8 +18,8 @@ public class characterMovement : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		temp = GameObject.FindGameObjectWithTag ("door");
-		transform.position = Vector3.MoveTowards(transform.position,temp.transform.position, 0.06F);
+		door = GameObject.FindGameObjectWithTag ("door");
+		transform.position = Vector3.MoveTowards(transform.position,door.transform.position, 0.06F);
 
 		if (Physics.Raycast (transform.position, transform.forward, out hit, 1)) {
 			if (hit.transform.tag == "Player") {
