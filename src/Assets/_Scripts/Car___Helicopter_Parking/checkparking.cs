@@ -25,7 +25,7 @@ namespace UnityChan
         private bool done;
         public CameraController campos;
         private bool passengerloaded; //if true it means we have to move the passenger from children of current parking object
-        private bool done1;
+        private bool controlsoff;
         public GameControl controllers;
         private float traficspeed;
 		public GameObject SchoolLastParking;
@@ -71,7 +71,7 @@ namespace UnityChan
                     }
                     controls.SetActive(false);
                     campos.RotateCam(gameObject);
-                    StartCoroutine(gamecolpete());
+                    StartCoroutine(gamecomplete());
                     sound.ChildHurrah();
 
                 }
@@ -81,7 +81,7 @@ namespace UnityChan
                     parksucces = true;
                     StartCoroutine(characterDelay());
 
-                    done1 = true;
+                    controlsoff = true;
                 }
             }
 
@@ -101,9 +101,9 @@ namespace UnityChan
             }
             else
             {
-                if (done1)
+                if (controlsoff)
                 {
-                    done1 = false;
+                    controlsoff = false;
                     controls.SetActive(true);
                 }
             }
@@ -139,7 +139,7 @@ namespace UnityChan
 
        
 
-        IEnumerator gamecolpete()
+        IEnumerator gamecomplete()
         {
             yield return new WaitForSeconds(1.5f);
             gamecond.LevelComplete();
